@@ -7,8 +7,6 @@ using PingTestAndroid.Activities.Utils;
 using PingTestAndroid.Utils;
 using Android.Views;
 using Android.Widget;
-using Android.Graphics;
-using Android.Graphics.Drawables;
 using System;
 
 namespace PingTestAndroid.Activities

@@ -12,7 +12,7 @@ namespace PingTestAndroid.Utils
             controller.Hide(WindowInsetsCompat.Type.SystemBars());
         }
 
-        public static void SetWindowFlags(this Window window, WindowManagerFlags[] flags)
+        public static void SetWindowFlags(this Window window, params WindowManagerFlags[] flags)
         {
             foreach (var flag in flags)
             {
