@@ -18,7 +18,7 @@ namespace PingTestAndroid.Activities
     [Activity(Label = "LivechartActivity", ScreenOrientation = ScreenOrientation.SensorPortrait)]
     public class LivechartActivity : Activity
     {
-        const string PING_ADDRESS = "8.8.8.8";
+        static readonly string PING_ADDRESS = Environment.GetEnvironmentVariable("PING_ADDRESS") ?? "8.8.8.8";
 
         public enum PlottingState { Play, Stop }
         public enum TestCancelState { CancelNoData, Cancel, Completed }
