@@ -69,9 +69,9 @@ namespace MikePhil.Charting.Data
         public bool HighlightEnabled { get; set; } = true;
         public int EntryCount => _dataSets.Sum(s => s.EntryCount);
 
-        // Min and max of Y over all entries, worked out when read
-        public float YMax => _dataSets.SelectMany(s => s.Values).Max(e => e.GetY());
-        public float YMin => _dataSets.SelectMany(s => s.Values).Min(e => e.GetY());
+        // Min and max of Y over all entries, worked out when read; with none, -MaxValue and MaxValue as in MPAndroidChart
+        public float YMax => _dataSets.SelectMany(s => s.Values).Select(e => e.GetY()).DefaultIfEmpty(-float.MaxValue).Max();
+        public float YMin => _dataSets.SelectMany(s => s.Values).Select(e => e.GetY()).DefaultIfEmpty(float.MaxValue).Min();
 
         public BarDataSet GetDataSetByIndex(int index) => _dataSets[index];
 
