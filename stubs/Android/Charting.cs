@@ -70,8 +70,10 @@ namespace MikePhil.Charting.Data
         public int EntryCount => _dataSets.Sum(s => s.EntryCount);
 
         // Min and max of Y over all entries, worked out when read; with none, -MaxValue and MaxValue as in MPAndroidChart
-        public float YMax => _dataSets.SelectMany(s => s.Values).Select(e => e.GetY()).DefaultIfEmpty(-float.MaxValue).Max();
-        public float YMin => _dataSets.SelectMany(s => s.Values).Select(e => e.GetY()).DefaultIfEmpty(float.MaxValue).Min();
+        public float YMax => Ys.DefaultIfEmpty(-float.MaxValue).Max();
+        public float YMin => Ys.DefaultIfEmpty(float.MaxValue).Min();
+
+        IEnumerable<float> Ys => _dataSets.SelectMany(s => s.Values).Select(e => e.GetY());
 
         public BarDataSet GetDataSetByIndex(int index) => _dataSets[index];
 
