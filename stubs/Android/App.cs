@@ -47,6 +47,8 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
 
+        protected virtual void OnDestroy() { }
+
         internal void Create() => OnCreate(null);
 
         // Inflates the layout file of that id: each view with android:id gets Resource.Id's value of that name
@@ -73,7 +75,12 @@ namespace Android.App
 
         public void StartActivity(Intent intent) => Device.Start(intent);
 
-        public void Finish() => IsFinishing = true;
+        // Ends the activity: it is destroyed on the looper after what is already posted, such as a new activity's start
+        public void Finish()
+        {
+            IsFinishing = true;
+            Device.Post(OnDestroy);
+        }
     }
 
     // The device: one main looper thread whose SynchronizationContext brings the app's awaits back to it
@@ -124,19 +131,25 @@ namespace Android.App
             activity.Intent = intent;
             Current = activity;
             activity.Create();
-            // The first layout pass reports each spinner's selection
-            Post(() => activity.Views.OfType<AdapterView>().Where(s => s.Adapter != null).ToList().ForEach(s => s.Select(s.SelectedItemPosition)));
+            // The first layout pass reports each spinner's selection, before any tap or choice can reach the activity
+            activity.Views.OfType<AdapterView>().Where(s => s.Adapter != null).ToList().ForEach(s => s.Select(s.SelectedItemPosition));
             ActivityChanged?.Invoke(activity);
         });
 
-        // tap VIEW_ID, select SPINNER_ID ITEM, show, run on the looper: returns the screen, or a plain message
+        // tap VIEW_ID, select SPINNER_ID ITEM, back, show, run on the looper: returns the screen, or a plain message
         public string Command(string line)
         {
             var words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries).Concat(new string[3]).ToArray();
             if (words[0] == "show")
                 return Screen();
+            // As Android's back button: it finishes the current activity, and with none behind it the app leaves
+            if (words[0] == "back")
+            {
+                Current.Finish();
+                return Screen();
+            }
             if (words[0] != "tap" && words[0] != "select")
-                return $"unknown command: {line} (tap VIEW_ID, select SPINNER_ID ITEM, show)";
+                return $"unknown command: {line} (tap VIEW_ID, select SPINNER_ID ITEM, back, show)";
             var view = Current?.Views.FirstOrDefault(v => v.Name == words[1]);
             if (view == null)
                 return $"no view {words[1]} on this screen";

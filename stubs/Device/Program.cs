@@ -1,5 +1,5 @@
 // Stand-in for Android's launcher: starts the app's MainLauncher activity on the device stand-in, prints
-// the screen when the activity changes, and takes tap, select and show from standard input.
+// the screen when the activity changes, and takes tap, select, back and show from standard input.
 using Android.App;
 using System;
 
