@@ -95,6 +95,21 @@ namespace PingTestAndroid.Tests
         }
 
         [Fact]
+        public void BackDuringTheTestStopsItsPingsAndOpensNoResult()
+        {
+            var main = WaitFor<MainActivity>();
+            _device.Run(() => { main.MoveToActivity(typeof(LivechartActivity), new[] { new TestSettings("Duration", 2), new TestSettings("Interval", 1) }); return 0; });
+            var live = WaitFor<LivechartActivity>(a => a.FindViewById<BarChart>(Resource.Id.live_bar_chart).Data.EntryCount >= 1);
+            Command("back");
+            var gathered = _device.Run(() => live.FindViewById<BarChart>(Resource.Id.live_bar_chart).Data.EntryCount);
+
+            // The whole test and the result's delay would have ended by now
+            Thread.Sleep(4000);
+            Assert.Same(live, _device.Run(() => _device.Current));
+            Assert.Equal(gathered, _device.Run(() => live.FindViewById<BarChart>(Resource.Id.live_bar_chart).Data.EntryCount));
+        }
+
+        [Fact]
         public void ResultScreenShowsTheChartAndStatisticsThenReturns()
         {
             var main = WaitFor<MainActivity>();

@@ -63,6 +63,14 @@ namespace PingTestAndroid.Activities
             StartPlot();
         }
 
+        //Leaving the screen cancels the test without a result
+        protected override void OnDestroy()
+        {
+            _testEnded -= OnTestEnded;
+            _ctStop.Cancel();
+            base.OnDestroy();
+        }
+
         void CollectBundleExtras()
         {
             var extras = Intent.Extras;
