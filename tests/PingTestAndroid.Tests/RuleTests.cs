@@ -62,7 +62,7 @@ namespace PingTestAndroid.Tests
         [InlineData("5m", 300)]
         public void SpinnerItemsGiveSeconds(string item, int seconds)
         {
-            Assert.Equal(seconds, item.ParseSpinnerItemToMilliSeconds());
+            Assert.Equal(seconds, item.ParseSpinnerItemToSeconds());
         }
 
         [Theory]

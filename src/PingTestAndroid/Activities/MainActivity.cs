@@ -49,11 +49,11 @@ namespace PingTestAndroid.Activities
 
             if (selectedItem.Contains("every"))
             {
-                _pingInterval = selectedItem.Remove(0, "every ".Length).ParseSpinnerItemToMilliSeconds();
+                _pingInterval = selectedItem.Remove(0, "every ".Length).ParseSpinnerItemToSeconds();
             }
             else
             {
-                _testDuration = selectedItem.ParseSpinnerItemToMilliSeconds();
+                _testDuration = selectedItem.ParseSpinnerItemToSeconds();
             }
         }
 

@@ -5,7 +5,7 @@ namespace PingTestAndroid.Utils
 {
     public static class StringExtensions
     {
-        public static int ParseSpinnerItemToMilliSeconds(this string item)
+        public static int ParseSpinnerItemToSeconds(this string item)
         {
             var multiplier = item.Contains("m") ? 60 : 1;
             item = item.Remove((item.Length - 1), 1);
