@@ -4,6 +4,7 @@ using MikePhil.Charting.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PingTestAndroid.Charts.Utils;
+using PingTestAndroid.Utils;
 using System.Collections.Generic;
 
 namespace PingTestAndroid.Charts.Extensions
@@ -76,7 +77,7 @@ namespace PingTestAndroid.Charts.Extensions
         {
             entries = new List<BarEntry>();
             gradientColors = new List<GradientColor>();
-            var chartDatas = JsonConvert.DeserializeObject<List<float[]>>(extras.GetString("Chartdata"));
+            var chartDatas = JsonConvert.DeserializeObject<List<float[]>>(extras.GetString(ResultKey.CHARTDATA));
 
             for (int i = 0; i < chartDatas.Count; i++)
             {
