@@ -39,6 +39,15 @@ namespace PingTestAndroid.Tests
 
         string Text(Activity activity, int id) => _device.Run(() => activity.FindViewById<TextView>(id).Text);
 
+        int Bars(Activity activity, int chartId) => _device.Run(() => activity.FindViewById<BarChart>(chartId).Data.EntryCount);
+
+        // A 2 s test pinging every second, started from the start screen as its Start button does
+        void StartTwoSecondTest()
+        {
+            var main = WaitFor<MainActivity>();
+            _device.Run(() => { main.MoveToActivity(typeof(LivechartActivity), new[] { new TestSettings("Duration", 2), new TestSettings("Interval", 1) }); return 0; });
+        }
+
         [Fact]
         public void StartCarriesTheChosenDurationAndInterval()
         {
@@ -68,15 +77,14 @@ namespace PingTestAndroid.Tests
         [Fact]
         public void CompletedTestOpensTheResultOfEveryPing()
         {
-            var main = WaitFor<MainActivity>();
-            _device.Run(() => { main.MoveToActivity(typeof(LivechartActivity), new[] { new TestSettings("Duration", 2), new TestSettings("Interval", 1) }); return 0; });
+            StartTwoSecondTest();
 
             var live = WaitFor<LivechartActivity>(a => a.FindViewById<TextView>(Resource.Id.live_tv_calculating).Text != null);
             Assert.Equal("Calculating results…", Text(live, Resource.Id.live_tv_calculating));
             Assert.False(_device.Run(() => live.FindViewById<ImageButton>(Resource.Id.live_btn_stop).Enabled));
 
             var result = WaitFor<ResultActivity>();
-            Assert.Equal(2, _device.Run(() => result.FindViewById<BarChart>(Resource.Id.resultChart).Data.EntryCount));
+            Assert.Equal(2, Bars(result, Resource.Id.resultChart));
             Assert.Equal("0", Text(result, Resource.Id.failures));
             Assert.Equal("0.0%", Text(result, Resource.Id.packetloss));
         }
@@ -88,25 +96,24 @@ namespace PingTestAndroid.Tests
             Command("tap startButton");
             var live = WaitFor<LivechartActivity>(a => a.FindViewById<BarChart>(Resource.Id.live_bar_chart).Data.EntryCount >= 2);
             Command("tap live_btn_stop");
-            var gathered = _device.Run(() => live.FindViewById<BarChart>(Resource.Id.live_bar_chart).Data.EntryCount);
+            var gathered = Bars(live, Resource.Id.live_bar_chart);
 
             var result = WaitFor<ResultActivity>();
-            Assert.Equal(gathered, _device.Run(() => result.FindViewById<BarChart>(Resource.Id.resultChart).Data.EntryCount));
+            Assert.Equal(gathered, Bars(result, Resource.Id.resultChart));
         }
 
         [Fact]
         public void BackDuringTheTestStopsItsPingsAndOpensNoResult()
         {
-            var main = WaitFor<MainActivity>();
-            _device.Run(() => { main.MoveToActivity(typeof(LivechartActivity), new[] { new TestSettings("Duration", 2), new TestSettings("Interval", 1) }); return 0; });
+            StartTwoSecondTest();
             var live = WaitFor<LivechartActivity>(a => a.FindViewById<BarChart>(Resource.Id.live_bar_chart).Data.EntryCount >= 1);
             Command("back");
-            var gathered = _device.Run(() => live.FindViewById<BarChart>(Resource.Id.live_bar_chart).Data.EntryCount);
+            var gathered = Bars(live, Resource.Id.live_bar_chart);
 
             // The whole test and the result's delay would have ended by now
             Thread.Sleep(4000);
             Assert.Same(live, _device.Run(() => _device.Current));
-            Assert.Equal(gathered, _device.Run(() => live.FindViewById<BarChart>(Resource.Id.live_bar_chart).Data.EntryCount));
+            Assert.Equal(gathered, Bars(live, Resource.Id.live_bar_chart));
         }
 
         [Fact]
